@@ -65,6 +65,7 @@ public class planes_mover : MonoBehaviour {
         // speeds.
         line = PlayerPrefs.GetString("line", "tfsffsffsffs");
         curPlane = PlayerPrefs.GetString("cur", "0");
+        coins.text = "COINS: " + PlayerPrefs.GetString("c", "0");
         // Opens the hangar on the selected plane; for example, cur "3" gives x = -42.
         transform.position = new Vector2(-14 * int.Parse(curPlane), transform.position.y);
 
