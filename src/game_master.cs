@@ -11,7 +11,7 @@ public class game_master : MonoBehaviour {
     /// World speed factor per plane index, indexed like player_gen.speeds. The hangar shows each
     /// value × 100.
     /// </summary>
-    public static float[] koefs = { 1.0f, 1.1f, 1.2f, 1.15f, 1.3f, 1.25f, 1.2f, 1.15f, 1.35f, 1.3f, 1.4f, 1.5f };
+    public static float[] koefs = { 1.0f, 1.1f, 1.15f, 1.1f, 1.25f, 1.3f, 1.25f, 1.15f, 1.35f, 1.3f, 1.4f, 1.5f };
 
     public static bool canMove = false;
     public static bool generate = false;

@@ -31,7 +31,7 @@ namespace UnityEngine
         {
             public MonoBehaviour owner;
             public IEnumerator routine;
-            public float until;
+            public double until;
         }
 
         /// <summary>The active objects of the scene, in the order they were made.</summary>
@@ -46,6 +46,19 @@ namespace UnityEngine
             scenes[index].build();
             building = false;
             foreach (GameObject go in objects.Where(g => g.transform.parent == null).ToList()) Wake(go);
+            StartAll();
+        }
+
+        /// <summary>Start, before the first Update; here at once, so the new scene is shown started.</summary>
+        static List<MonoBehaviour> StartAll()
+        {
+            var behaviours = Scene.SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(Running).ToList();
+            foreach (MonoBehaviour m in behaviours.Where(m => !m.started))
+            {
+                m.started = true;
+                Send(m, "Start");
+            }
+            return behaviours;
         }
 
         internal static void Request(int index, AsyncOperation operation = null)
@@ -79,17 +92,11 @@ namespace UnityEngine
         public static void Frame()
         {
             Time.deltaTime = FrameTime * Time.timeScale;
-            Time.time += Time.deltaTime;
-            var behaviours = Scene.SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(Running).ToList();
-            foreach (MonoBehaviour m in behaviours.Where(m => !m.started))
-            {
-                m.started = true;
-                Send(m, "Start");
-            }
-            foreach (MonoBehaviour m in behaviours.Where(Running)) Send(m, "Update");
+            Time.time = (float)(Time.elapsed += Time.deltaTime);
+            foreach (MonoBehaviour m in StartAll().Where(Running)) Send(m, "Update");
 
             coroutines.RemoveAll(c => c.owner.destroyed);
-            foreach (Coroutine c in coroutines.Where(c => Running(c.owner) && Time.time >= c.until).ToList()) Step(c);
+            foreach (Coroutine c in coroutines.Where(c => Running(c.owner) && Time.elapsed >= c.until).ToList()) Step(c);
 
             var colliders = Scene.SelectMany(g => g.components.OfType<Collider2D>()).Where(Running).ToList();
             var now = new HashSet<(Collider2D, Collider2D)>();
@@ -123,7 +130,7 @@ namespace UnityEngine
         {
             coroutines.Remove(c);
             if (!c.routine.MoveNext()) return;
-            c.until = c.routine.Current is WaitForSeconds wait ? Time.time + wait.seconds : 0;
+            c.until = c.routine.Current is WaitForSeconds wait ? Time.elapsed + wait.seconds : 0;
             coroutines.Add(c);
         }
 
@@ -141,6 +148,7 @@ namespace UnityEngine
     {
         public static float deltaTime { get; internal set; }
         public static float time { get; internal set; }
+        internal static double elapsed;
         public static float timeScale = 1;
     }
 
