@@ -80,7 +80,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job06_TheWatchedVideoGivesTheLivesBackOnce()
+    public void Job06_TheWatchedVideoGivesTheLivesBackOncePerFlight()
     {
         Start();
         Do("wait 1", "tap Play");
@@ -95,6 +95,9 @@ public class JobTests : Play
         screen = Die();
         Assert.Contains("[VideoThumb]", screen);
         Assert.DoesNotContain("[Video]", screen);
+
+        Do("tap Home", "wait 1", "tap Play");
+        Assert.Contains("[Video]", Die());
     }
 
     [Fact]
