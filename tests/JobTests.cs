@@ -196,6 +196,7 @@ public class JobTests : Play
         string screen = Do("tap Left", "wait 1", "tap Buy");
         Assert.Contains("COINS: 70", screen);
         Assert.Contains("Select: \"SELECT\"", screen);
+        Assert.StartsWith("tt", PlayerPrefs.GetString("line"));
         screen = Do("tap Left", "wait 1", "tap Buy");
         Assert.Contains("Select: \"SELECT\"", screen);
         Assert.Equal("ttt", PlayerPrefs.GetString("line").Substring(0, 3));

@@ -88,7 +88,7 @@ public class RuleTests : Play
         Hangar();
         Do("tap Right", "wait 1");
         Assert.Equal(0, Carousel);
-        Do("tap Left", "tap Left", "wait 1");
+        Do("tap Left", "wait 0.2", "tap Left", "wait 1");
         Assert.Equal(-14, Carousel);
 
         Hangar("cur=11");
