@@ -104,8 +104,6 @@ namespace UnityEngine
 
         public Transform transform { get; }
 
-        public bool activeSelf => active;
-
         public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
         internal bool inScene => !destroyed && (transform.parent == null ? !prefab : transform.parent.gameObject.inScene);
