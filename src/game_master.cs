@@ -33,6 +33,7 @@ public class game_master : MonoBehaviour {
     private int score;
     private int lives;
     private float moved;
+    private float locSpeed;
 
     private void Awake()
     {
@@ -47,6 +48,8 @@ public class game_master : MonoBehaviour {
         score = 0;
         lives = 3;
         ShowStats();
+        // Locations move at 7 × koef (util_mover).
+        locSpeed = 7 * koefs[int.Parse(PlayerPrefs.GetString("cur", "0"))];
 
         GameObject plane = playerGen.GenPlayer();
         player_controller.target = startPoint;
@@ -69,8 +72,7 @@ public class game_master : MonoBehaviour {
     {
         if (generate && canMove)
         {
-            // Locations move at 7 × koef (util_mover).
-            moved += 7 * koefs[int.Parse(PlayerPrefs.GetString("cur", "0"))] * Time.deltaTime;
+            moved += locSpeed * Time.deltaTime;
             if (moved >= locLength)
             {
                 moved -= locLength;
