@@ -108,8 +108,8 @@ namespace UnityEngine
                     if (!a.bounds.Intersects(b.bounds)) continue;
                     now.Add((a, b));
                     if (touching.Contains((a, b))) continue;
-                    foreach (MonoBehaviour m in a.gameObject.components.OfType<MonoBehaviour>().ToList()) Send(m, "OnTriggerEnter2D", b);
-                    foreach (MonoBehaviour m in b.gameObject.components.OfType<MonoBehaviour>().ToList()) Send(m, "OnTriggerEnter2D", a);
+                    Trigger(a, b);
+                    Trigger(b, a);
                 }
             }
             touching = now;
@@ -124,6 +124,11 @@ namespace UnityEngine
                 Load(index);
                 if (pendingLoad != null) pendingLoad.isDone = true;
             }
+        }
+
+        static void Trigger(Collider2D self, Collider2D other)
+        {
+            foreach (MonoBehaviour m in self.gameObject.components.OfType<MonoBehaviour>().ToList()) Send(m, "OnTriggerEnter2D", other);
         }
 
         internal static void Step(Coroutine c)
