@@ -42,6 +42,7 @@ public class start_water_mover : MonoBehaviour {
             {
                 GameObject go = Instantiate(this.gameObject, new Vector3((3*halfWidth), transform.position.y, 0), Quaternion.identity);
                 go.name = gameObject.name;
+                go.GetComponent<start_water_mover>().speed = speed;
                 instatntiate = false;
             }
         }

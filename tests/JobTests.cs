@@ -43,6 +43,12 @@ public class JobTests : Play
         Assert.All(locations, l => Assert.True(l.transform.childCount > 2));
         Assert.Equal(20.05f, All("StartWater").Single().transform.position.x, 0.1f);
         Assert.Contains("Particles at (0.00, 0.00), layer Front", Host.Screen());
+
+        Start("cur=1");
+        Do("wait 1", "tap Play", "wait 3.5");
+        float x = All("StartWater").Single().transform.position.x;
+        Do("wait 1");
+        Assert.Equal(x - 7.7f, All("StartWater").Single().transform.position.x, 0.1f);
     }
 
     [Fact]
