@@ -16,7 +16,7 @@ public class player_gen : MonoBehaviour {
     {
         // "cur" must parse to a valid index into planes.
         int temp = int.Parse(PlayerPrefs.GetString("cur", "0"));
-        GameObject pl = Instantiate(planes[temp], planes[temp].transform.position, planes[temp].transform.rotation) as GameObject ;
+        GameObject pl = Instantiate(planes[temp], planes[temp].transform.position, planes[temp].transform.rotation);
         pl.GetComponent<player_controller>().speed = speeds[temp];
         // Parented to this generator.
         pl.transform.parent = transform;
@@ -31,7 +31,7 @@ public class player_gen : MonoBehaviour {
     public GameObject GenPlAtPos(float x, float y)
     {
         int temp = int.Parse(PlayerPrefs.GetString("cur", "0"));
-        GameObject pl = Instantiate(planes[temp], new Vector2(x, y), planes[temp].transform.rotation) as GameObject;
+        GameObject pl = Instantiate(planes[temp], new Vector2(x, y), planes[temp].transform.rotation);
         pl.GetComponent<player_controller>().speed = speeds[temp];
         pl.transform.parent = transform;
 

@@ -51,7 +51,7 @@ public class things_generator : MonoBehaviour {
         for (int i = 0; i < main_points.Count; i++)
         {
           
-            GameObject go = Instantiate(houses[i], main_points[i].position, Quaternion.identity) as GameObject;
+            GameObject go = Instantiate(houses[i], main_points[i].position, Quaternion.identity);
             // Spawned under this object's parent, which must exist, so the pieces move with the
             // location.
             go.transform.parent = transform.parent.transform;
@@ -66,7 +66,7 @@ public class things_generator : MonoBehaviour {
             rand = ( rand != previousPref ? rand :( rand == trees.Length - 1 ? 0 : (rand+1)));
             previousPref = rand;
 
-            GameObject temp = Instantiate(trees[rand], go.position, Quaternion.identity) as GameObject;
+            GameObject temp = Instantiate(trees[rand], go.position, Quaternion.identity);
             temp.transform.parent = transform.parent.transform;
         }
 	}
