@@ -15,7 +15,7 @@ public class loading : MonoBehaviour {
     //call this function for load next scene in code
     public void Load() {
         //сразу сохраним все данные, которые игрок мог получить до перезагрузки сцены и не захотел сохранить
-        SafePlayerPrefs player1 = new SafePlayerPrefs("siw", true, new string[] { "bs", "c", "cur", "line" });
+        new SafePlayerPrefs("siw", true, new string[] { "bs", "c", "cur", "line" });
         //чтобы пользователь таким образом перезаписать сцену не мог, мы отменяем все компоненты взаимодействия
         for (int i=0;i<buttons.Length;i++){
             // Every button is hidden first so a second press cannot start another load while this
