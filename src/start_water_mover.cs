@@ -10,7 +10,7 @@ public class start_water_mover : MonoBehaviour {
     public bool instatntiate;
 
     private float halfWidth;
-    private BoxCollider2D rend;
+    private BoxCollider2D coll;
 
     private float offset;
 
@@ -18,10 +18,10 @@ public class start_water_mover : MonoBehaviour {
     {
         // Destruction waits 3 more units past the edge than the spawn check.
         offset = 3;
-        rend = GetComponent<BoxCollider2D>();
+        coll = GetComponent<BoxCollider2D>();
         speed = speed * game_master.koefs[int.Parse(PlayerPrefs.GetString("cur", "0"))];
       
-        halfWidth = rend.bounds.size.x / 2;
+        halfWidth = coll.bounds.size.x / 2;
        
     }
 
