@@ -2,11 +2,11 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job of JOBS.md, numbered as there.</summary>
-public class JobTests : Play
+/// <summary>One test for each thing a player does, in the order of play.</summary>
+public class GameplayTests : Play
 {
     [Fact]
-    public void Job01_TheChosenPlaneFliesInAndPlayHidesTheStartMenu()
+    public void TheChosenPlaneFliesInAndPlayHidesTheStartMenu()
     {
         Start("cur=3");
         string screen = Do("wait 1");
@@ -21,7 +21,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job02_TheStickSteersAndTiltsThePlaneInsideItsRectangle()
+    public void TheStickSteersAndTiltsThePlaneInsideItsRectangle()
     {
         Start();
         Do("wait 1", "tap Play", "stick 1 1");
@@ -34,7 +34,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job03_LocationsScrollInWithHousesAndTreesWhileTheStartWaterLeaves()
+    public void LocationsScrollInWithHousesAndTreesWhileTheStartWaterLeaves()
     {
         Start();
         Do("wait 1", "tap Play", "wait 3.5");
@@ -52,7 +52,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job04_AParcelOnATargetScoresACoinAndOneOnTheGroundCostsALife()
+    public void AParcelOnATargetScoresACoinAndOneOnTheGroundCostsALife()
     {
         Start("c=5");
         Do("wait 1", "tap Play");
@@ -72,7 +72,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job05_TheLastLifeStopsTheWorldAndOpensTheDeathMenu()
+    public void TheLastLifeStopsTheWorldAndOpensTheDeathMenu()
     {
         Start();
         Do("wait 1", "tap Play");
@@ -86,7 +86,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job06_TheWatchedVideoGivesTheLivesBackOncePerFlight()
+    public void TheWatchedVideoGivesTheLivesBackOncePerFlight()
     {
         Start();
         Do("wait 1", "tap Play");
@@ -107,7 +107,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job07_PauseFreezesAndResumeUndoesIt()
+    public void PauseFreezesAndResumeUndoesIt()
     {
         Start();
         Do("wait 1", "tap Play", "stick 1 1");
@@ -129,7 +129,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job08_InfoSlidesTheTabInAndOut()
+    public void InfoSlidesTheTabInAndOut()
     {
         Start();
         Assert.Contains("InfoTab: isPushed", Do("tap Info"));
@@ -137,7 +137,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job09_HomeStartsAFreshFlightWithTheSameMusic()
+    public void HomeStartsAFreshFlightWithTheSameMusic()
     {
         Start();
         GameObject music = GameObject.FindGameObjectWithTag("Music");
@@ -149,7 +149,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job10_LoadingSavesHidesAndLoadsTheOtherSceneASecondLater()
+    public void LoadingSavesHidesAndLoadsTheOtherSceneASecondLater()
     {
         Start("c=7");
         System.IO.File.Delete(PlayerPrefs.FileName);
@@ -169,7 +169,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job11_AHoverButtonShowsItsHoverSpriteWhilePressed()
+    public void AHoverButtonShowsItsHoverSpriteWhilePressed()
     {
         Start();
         Assert.Contains("[Drop] drop, pressed", Do("down Drop"));
@@ -177,7 +177,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job12_BrowsingShowsEachPlanesStatsAndStatus()
+    public void BrowsingShowsEachPlanesStatsAndStatus()
     {
         string screen = Hangar("c=40");
         Assert.Contains("Ad: top banner", screen);
@@ -196,7 +196,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job13_BuyingPaysCoinsAndUnlockingNeedsTheBestScore()
+    public void BuyingPaysCoinsAndUnlockingNeedsTheBestScore()
     {
         Hangar("c=100 bs=60");
         string screen = Do("tap Left", "wait 1", "tap Buy");
@@ -213,7 +213,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job14_SelectMakesThePlaneTheOneThatFlies()
+    public void SelectMakesThePlaneTheOneThatFlies()
     {
         Hangar("line=tttttttttttt");
         Do("tap Left", "wait 1", "tap Left", "wait 1", "tap Buy");
@@ -222,7 +222,7 @@ public class JobTests : Play
     }
 
     [Fact]
-    public void Job15_PressingBuyColoursThePriceAndSelectTexts()
+    public void PressingBuyColoursThePriceAndSelectTexts()
     {
         Hangar();
         Assert.Contains("Select: \"SELECTED\" in colour (1, 0.8, 0)", Do("down Buy"));
