@@ -59,7 +59,7 @@ public class planes_mover : MonoBehaviour {
 
 
     void Start () {
-        AppodealAds.Unity.Api.Appodeal.show(AppodealAds.Unity.Api.Appodeal.BANNER_TOP);
+        admaster.ShowBanner();
         // One status character per plane. 't' means unlocked, 'f' means buyable with coins, and
         // 's' means unlocked by best score. The default has 12 entries, matching prices and
         // speeds.
